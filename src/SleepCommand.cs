@@ -74,4 +74,9 @@ public class SleepCommand : Command, ICommandExecutableInServerSideAsync
             ErrCode = 0
         };
     }
+
+    private static string GetPluginResource(string key)
+    {
+        return Resource.ResourceManager.GetString(key)!;
+    }
 }
