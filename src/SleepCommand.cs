@@ -38,7 +38,7 @@ public class SleepCommand : Command, ICommandExecutableInServerSideAsync
 
         try
         {
-            var formulaResult = await dataContext.EvaluateFormulaAsync(SleepDuration) as object;
+            var formulaResult = await dataContext.EvaluateFormulaAsync(SleepDuration);
             sleepSecondsString = formulaResult?.ToString();
 
             // A null formula result becomes 0 here, so an empty duration waits zero seconds.
